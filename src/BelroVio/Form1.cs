@@ -1,0 +1,224 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using System.IO;
+
+namespace BelroVio
+{
+    public partial class Form1 : Form
+    {
+
+        #region "Initialise and locate files"
+
+        public Form1()
+        {
+            InitializeComponent();
+        }
+
+        private void fileBrowse_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                txtPDFSource.Text = openFileDialog.FileName;
+            }
+        }
+
+        private void folderBrowse_Click(object sender, EventArgs e)
+        {
+            if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
+            {
+                txtDestinationFolder.Text = folderBrowserDialog.SelectedPath;
+            }
+        }
+        #endregion
+
+        private void btnExtractImages_Click(object sender, EventArgs e)
+        {
+            string SourceFile = "";
+            string DestinationFile = "";
+
+            SourceFile = txtPDFSource.Text.Trim();
+            DestinationFile = txtDestinationFolder.Text.Trim();
+
+            if (SourceFile == "")
+            {
+                MessageBox.Show("Please choose a source PDF to extract images from.");
+                fileBrowse_Click(this,null);
+                return;
+            }
+
+            if (DestinationFile == "")
+            {
+                MessageBox.Show("Please choose a destination folder to save extracted images to.");
+                folderBrowse_Click(this,null);
+                return;
+            }
+
+
+            if (!Directory.Exists(DestinationFile))
+            {
+                Directory.CreateDirectory(DestinationFile);
+            }
+
+            //use ghostwin or itextsharp - strip images from pdf
+            if (chkUseGhostwin.Checked)
+            {
+                ExtractUsingGW(SourceFile, DestinationFile);
+                return;
+            }
+
+            //Maintain object counter
+            int n = 0;
+            byte[] content;
+
+            try
+            {
+
+                RandomAccessFileOrArray raf = new RandomAccessFileOrArray(SourceFile);
+                PdfReader pdfReader = new PdfReader(raf, null);
+
+                progressExtracting.Visible = true;
+                progressExtracting.Maximum = pdfReader.XrefSize;
+
+                //Get reference of PDF object collection
+                for (int pdfObjectIndex = 0; pdfObjectIndex < pdfReader.XrefSize; ++pdfObjectIndex)
+                {
+                    progressExtracting.Value = pdfObjectIndex + 1;
+
+                    PdfObject pdfObject = pdfReader.GetPdfObject(pdfObjectIndex);
+                    if ((pdfObject == null || !pdfObject.IsStream()))
+                        continue;
+
+                    PdfStream stream = (PdfStream)pdfObject;
+                    PdfObject subType = stream.Get(PdfName.SUBTYPE);
+
+
+                    if ((subType == null || subType.ToString() != PdfName.IMAGE.ToString()))
+                        continue;
+
+                    content = PdfReader.GetStreamBytesRaw((PRStream)stream);
+                    if (content == null)
+                        continue;
+
+
+                    PdfDictionary PdfObj = (PdfDictionary)pdfObject;
+                    string type = PdfObj.Get(PdfName.FILTER).ToString();
+                    string width = PdfObj.Get(PdfName.WIDTH).ToString();
+                    string height = PdfObj.Get(PdfName.HEIGHT).ToString();
+                    string bpc = PdfObj.Get(PdfName.BITSPERCOMPONENT).ToString();
+                    string colorspace = PdfObj.Get(PdfName.COLORSPACE).ToString();
+                    try
+                    {
+                        switch (type)
+                        {
+                            case "/DCTDecode":
+                                MemoryStream ms = new MemoryStream(content);
+                                ms.Position = 0;
+                                System.Drawing.Image img = System.Drawing.Image.FromStream(ms);
+                                img.Save(DestinationFile + @"\" + n + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                break;
+                            case "/JBIG2Decode":
+                                byte[] JB2Header = new byte[]{0x97, 0x4A, 0x42, 0x32, 0x0D, 0x0A, 0x1A, 0x0A, 0x03};
+                                BinaryWriter writer = null;
+                                FileStream fs = null;
+
+
+                                fs = new FileStream(DestinationFile + @"\" + n + ".jb2", FileMode.Create, FileAccess.ReadWrite);
+                                writer = new BinaryWriter(fs);
+
+                                writer.Write(JB2Header);
+                                writer.Write(content);
+                                writer.Close();
+                                break;
+                            case "/FlateDecode":
+                                System.Drawing.Imaging.ImageFormat mFormat = System.Drawing.Imaging.ImageFormat.Png;
+                                int iWidth = int.Parse(width);
+                                int iHeight = int.Parse(height);
+                                int iBPC = int.Parse(bpc);
+
+                                switch (iBPC)
+                                {
+                                    case 1:
+                                       mFormat = System.Drawing.Imaging.ImageFormat.Gif;
+                                       break;
+                                    case 8:
+                                       mFormat = System.Drawing.Imaging.ImageFormat.Png;
+                                       break;
+                                    case 24:
+                                       break;
+                                }
+                                break;
+                        }
+                        n++;
+                    }
+                    catch
+                    {
+                    }
+                }
+
+            }
+          catch
+          {
+                MessageBox.Show("Error reading the PDF document.");
+          }
+
+            MessageBox.Show("Processed " + n + " images");
+            ShowOutputFolder();
+        }
+
+
+
+        public void ExtractUsingGW(string sourcePDF, string destFolder)
+        {
+            System.Diagnostics.Process p = new System.Diagnostics.Process();
+            string txtOut = "";
+
+            try
+            {
+                p.StartInfo.UseShellExecute = false;
+                p.StartInfo.RedirectStandardOutput = true;
+
+                p.StartInfo.FileName = "gsconvert.bat";
+                p.StartInfo.Arguments = "\"" + destFolder + "\" \"" + sourcePDF + "\"";
+
+                p.Start();
+                txtOut = p.StandardOutput.ReadToEnd();
+
+                p.WaitForExit();
+
+            }
+            catch
+            {
+                MessageBox.Show("Error running script. Please check discussions at www.pdfextractor.example for possible solution");
+            }
+
+            ShowOutputFolder();
+
+            frmViewOutput fview = new frmViewOutput(txtOut);
+            fview.Show();
+        }
+
+        public static System.Drawing.Imaging.ImageCodecInfo GetImageEncoder(System.Drawing.Imaging.ImageFormat format)
+        {
+            System.Collections.Generic.List<System.Drawing.Imaging.ImageCodecInfo> codecs = System.Drawing.Imaging.ImageCodecInfo.GetImageEncoders().ToList();
+            return codecs.Find(delegate(System.Drawing.Imaging.ImageCodecInfo codec) { return codec.FormatID == format.Guid; });
+        }
+
+        
+        public void ShowOutputFolder()
+        {
+            if (chkOpenFolderAfterConversion.Checked==true)
+            {
+                System.Diagnostics.Process.Start(txtDestinationFolder.Text);
+            }
+        }
+
+        private void btnCloseApp_Click(object sender, EventArgs e)
+        {
+            Application.Exit();
+        }
+
+    }
+}
