@@ -92,23 +92,23 @@ namespace BelroVio
                         continue;
 
                     PdfStream stream = (PdfStream)pdfObject;
-                    PdfObject subType = stream.Get(PdfName.SUBTYPE);
+                    PdfObject subType = stream.Get(PdfName.Subtype);
 
 
-                    if ((subType == null || subType.ToString() != PdfName.IMAGE.ToString()))
+                    if ((subType == null || subType.ToString() != PdfName.Image.ToString()))
                         continue;
 
-                    content = PdfReader.GetStreamBytesRaw((PRStream)stream);
+                    content = PdfReader.GetStreamBytesRaw((PrStream)stream);
                     if (content == null)
                         continue;
 
 
                     PdfDictionary PdfObj = (PdfDictionary)pdfObject;
-                    string type = PdfObj.Get(PdfName.FILTER).ToString();
-                    string width = PdfObj.Get(PdfName.WIDTH).ToString();
-                    string height = PdfObj.Get(PdfName.HEIGHT).ToString();
-                    string bpc = PdfObj.Get(PdfName.BITSPERCOMPONENT).ToString();
-                    string colorspace = PdfObj.Get(PdfName.COLORSPACE).ToString();
+                    string type = PdfObj.Get(PdfName.Filter).ToString();
+                    string width = PdfObj.Get(PdfName.Width).ToString();
+                    string height = PdfObj.Get(PdfName.Height).ToString();
+                    string bpc = PdfObj.Get(PdfName.Bitspercomponent).ToString();
+                    string colorspace = PdfObj.Get(PdfName.Colorspace).ToString();
                     try
                     {
                         switch (type)
@@ -117,7 +117,7 @@ namespace BelroVio
                                 MemoryStream ms = new MemoryStream(content);
                                 ms.Position = 0;
                                 System.Drawing.Image img = System.Drawing.Image.FromStream(ms);
-                                img.Save(DestinationFile + @"\" + n + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                img.Save(Path.Combine(DestinationFile, n + ".jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
                                 break;
                             case "/JBIG2Decode":
                                 byte[] JB2Header = new byte[]{0x97, 0x4A, 0x42, 0x32, 0x0D, 0x0A, 0x1A, 0x0A, 0x03};
@@ -125,7 +125,7 @@ namespace BelroVio
                                 FileStream fs = null;
 
 
-                                fs = new FileStream(DestinationFile + @"\" + n + ".jb2", FileMode.Create, FileAccess.ReadWrite);
+                                fs = new FileStream(Path.Combine(DestinationFile, n + ".jb2"), FileMode.Create, FileAccess.ReadWrite);
                                 writer = new BinaryWriter(fs);
 
                                 writer.Write(JB2Header);
@@ -211,7 +211,10 @@ namespace BelroVio
         {
             if (chkOpenFolderAfterConversion.Checked==true)
             {
-                System.Diagnostics.Process.Start(txtDestinationFolder.Text);
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    System.Diagnostics.Process.Start("xdg-open", "\"" + txtDestinationFolder.Text + "\"");
+                else
+                    System.Diagnostics.Process.Start(txtDestinationFolder.Text);
             }
         }
 
