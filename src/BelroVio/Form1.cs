@@ -149,6 +149,36 @@ namespace BelroVio
                                     case 24:
                                        break;
                                 }
+
+                                byte[] pixels = PdfReader.GetStreamBytes((PrStream)stream);
+                                System.Drawing.Imaging.PixelFormat pFormat = iBPC == 1 ? System.Drawing.Imaging.PixelFormat.Format1bppIndexed
+                                    : colorspace == "/DeviceRGB" ? System.Drawing.Imaging.PixelFormat.Format24bppRgb : System.Drawing.Imaging.PixelFormat.Format8bppIndexed;
+                                System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(iWidth, iHeight, pFormat);
+                                if (pFormat == System.Drawing.Imaging.PixelFormat.Format8bppIndexed)
+                                {
+                                    System.Drawing.Imaging.ColorPalette grey = bmp.Palette;
+                                    for (int i = 0; i < 256; i++)
+                                        grey.Entries[i] = System.Drawing.Color.FromArgb(i, i, i);
+                                    bmp.Palette = grey;
+                                }
+                                if (pFormat == System.Drawing.Imaging.PixelFormat.Format24bppRgb)
+                                {
+                                    //bitmap holds blue, green, red
+                                    for (int i = 0; i + 2 < pixels.Length; i += 3)
+                                    {
+                                        byte red = pixels[i];
+                                        pixels[i] = pixels[i + 2];
+                                        pixels[i + 2] = red;
+                                    }
+                                }
+
+                                //PDF rows are packed to whole bytes, bitmap rows are padded to the stride
+                                int rowBytes = (iWidth * System.Drawing.Image.GetPixelFormatSize(pFormat) + 7) / 8;
+                                System.Drawing.Imaging.BitmapData bmpData = bmp.LockBits(new System.Drawing.Rectangle(0, 0, iWidth, iHeight), System.Drawing.Imaging.ImageLockMode.WriteOnly, pFormat);
+                                for (int row = 0; row < iHeight; row++)
+                                    System.Runtime.InteropServices.Marshal.Copy(pixels, row * rowBytes, bmpData.Scan0 + row * bmpData.Stride, rowBytes);
+                                bmp.UnlockBits(bmpData);
+                                bmp.Save(Path.Combine(DestinationFile, n + "." + mFormat.ToString().ToLower()), GetImageEncoder(mFormat), null);
                                 break;
                         }
                         n++;
