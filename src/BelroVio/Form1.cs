@@ -104,11 +104,11 @@ namespace BelroVio
 
 
                     PdfDictionary PdfObj = (PdfDictionary)pdfObject;
-                    string type = PdfObj.Get(PdfName.Filter).ToString();
-                    string width = PdfObj.Get(PdfName.Width).ToString();
-                    string height = PdfObj.Get(PdfName.Height).ToString();
-                    string bpc = PdfObj.Get(PdfName.Bitspercomponent).ToString();
-                    string colorspace = PdfObj.Get(PdfName.Colorspace).ToString();
+                    string type = PdfObj.Get(PdfName.Filter)?.ToString();
+                    string width = PdfObj.Get(PdfName.Width)?.ToString();
+                    string height = PdfObj.Get(PdfName.Height)?.ToString();
+                    string bpc = PdfObj.Get(PdfName.Bitspercomponent)?.ToString();
+                    string colorspace = PdfObj.Get(PdfName.Colorspace)?.ToString();
                     try
                     {
                         switch (type)

@@ -85,27 +85,28 @@ namespace BelroVio.Tests
         }
 
         [Fact]
-        public void ExtractWritesJpegAndJbig2ImagesIntoANewFolder()
+        public void ExtractWritesJpegAndJbig2ImagesIntoANewFolderPastAnImageWithoutFilter()
         {
             string pdf = Path.Combine(dir, "in.pdf"), output = Path.Combine(dir, "out");
             MemoryStream jpeg = new MemoryStream();
             new Bitmap(7, 5).Save(jpeg, System.Drawing.Imaging.ImageFormat.Jpeg);
             byte[] jbig2 = { 0, 0, 0, 0, 0x30, 0, 1, 2, 3 };
             Pdf.Write(pdf, "<< /Type /Pages /Kids [] /Count 0 >>",
+                Pdf.Image(null, 8, 1, null, 1, new byte[] { 0x0F }),
                 Pdf.Image("/DCTDecode", 7, 5, "/DeviceRGB", 8, jpeg.ToArray()),
                 Pdf.Image("/JBIG2Decode", 8, 8, "/DeviceGray", 1, jbig2));
 
             Extract(pdf, output);
 
-            Assert.Equal(new[] { "Processed 2 images" }, shown);
-            using (Image img = Image.FromFile(Path.Combine(output, "0.jpg")))
+            Assert.Equal(new[] { "Processed 3 images" }, shown);
+            using (Image img = Image.FromFile(Path.Combine(output, "1.jpg")))
                 Assert.Equal(new Size(7, 5), img.Size);
             byte[] header = { 0x97, 0x4A, 0x42, 0x32, 0x0D, 0x0A, 0x1A, 0x0A, 0x03 };
-            Assert.Equal(header.Concat(jbig2), File.ReadAllBytes(Path.Combine(output, "1.jb2")));
+            Assert.Equal(header.Concat(jbig2), File.ReadAllBytes(Path.Combine(output, "2.jb2")));
         }
 
         [Fact]
-        public void ExtractWritesFlateImagesAsPngAndGif()
+        public void ExtractWritesFlateImagesAsPngAndGifAndAStencilMaskWithoutColorSpace()
         {
             string pdf = Path.Combine(dir, "in.pdf");
             byte[] rgb = { 255, 0, 0, 0, 255, 0, 0, 0, 255, 10, 20, 30, 40, 50, 60, 70, 80, 90 };
@@ -114,7 +115,7 @@ namespace BelroVio.Tests
             Pdf.Write(pdf, "<< /Type /Pages /Kids [] /Count 0 >>",
                 Pdf.Image("/FlateDecode", 3, 2, "/DeviceRGB", 8, Pdf.Flate(rgb)),
                 Pdf.Image("/FlateDecode", 3, 2, "/DeviceGray", 8, Pdf.Flate(grey)),
-                Pdf.Image("/FlateDecode", 10, 2, "/DeviceGray", 1, Pdf.Flate(bits)));
+                Pdf.Image("/FlateDecode", 10, 2, null, 1, Pdf.Flate(bits)));
 
             Extract(pdf, dir);
 

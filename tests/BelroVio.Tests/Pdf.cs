@@ -6,6 +6,7 @@ using System.util.zlib;
 namespace BelroVio.Tests
 {
     // Writes small PDF files for the tests: object 1 is the catalog, object 2 the page tree, then the given objects.
+    // Image leaves out the ColorSpace or Filter entry that is given as null.
     static class Pdf
     {
         public static void Write(string path, string pages, params byte[][] objects)
@@ -33,8 +34,8 @@ namespace BelroVio.Tests
         public static byte[] Image(string filter, int width, int height, string colorspace, int bpc, byte[] data)
         {
             MemoryStream stream = new MemoryStream();
-            Append(stream, "<< /Type /XObject /Subtype /Image /Width " + width + " /Height " + height + " /ColorSpace " + colorspace
-                + " /BitsPerComponent " + bpc + " /Filter " + filter + " /Length " + data.Length + " >>\nstream\n");
+            Append(stream, "<< /Type /XObject /Subtype /Image /Width " + width + " /Height " + height + (colorspace == null ? "" : " /ColorSpace " + colorspace)
+                + " /BitsPerComponent " + bpc + (filter == null ? "" : " /Filter " + filter) + " /Length " + data.Length + " >>\nstream\n");
             stream.Write(data, 0, data.Length);
             Append(stream, "\nendstream");
             return stream.ToArray();
