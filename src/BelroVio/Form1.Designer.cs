@@ -30,7 +30,7 @@ namespace BelroVio
             this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.chkOpenFolderAfterConversion = new System.Windows.Forms.CheckBox();
-            this.chkUseGhostwin = new System.Windows.Forms.CheckBox();
+            this.chkUseGhostscript = new System.Windows.Forms.CheckBox();
             this.progressExtracting = new System.Windows.Forms.ProgressBar();
             this.btnExtractImages = new System.Windows.Forms.Button();
             this.btnCloseApp = new System.Windows.Forms.Button();
@@ -135,7 +135,7 @@ namespace BelroVio
             // groupBox2
             // 
             this.groupBox2.Controls.Add(this.chkOpenFolderAfterConversion);
-            this.groupBox2.Controls.Add(this.chkUseGhostwin);
+            this.groupBox2.Controls.Add(this.chkUseGhostscript);
             this.groupBox2.Controls.Add(this.progressExtracting);
             this.groupBox2.Controls.Add(this.btnExtractImages);
             this.groupBox2.Location = new System.Drawing.Point(13, 156);
@@ -157,15 +157,15 @@ namespace BelroVio
             this.chkOpenFolderAfterConversion.Text = "View files in output folder after conversion?";
             this.chkOpenFolderAfterConversion.UseVisualStyleBackColor = true;
             // 
-            // chkUseGhostwin
+            // chkUseGhostscript
             // 
-            this.chkUseGhostwin.AutoSize = true;
-            this.chkUseGhostwin.Location = new System.Drawing.Point(11, 93);
-            this.chkUseGhostwin.Name = "chkUseGhostwin";
-            this.chkUseGhostwin.Size = new System.Drawing.Size(253, 17);
-            this.chkUseGhostwin.TabIndex = 2;
-            this.chkUseGhostwin.Text = "Use Ghostscript for PDF whole page conversion";
-            this.chkUseGhostwin.UseVisualStyleBackColor = true;
+            this.chkUseGhostscript.AutoSize = true;
+            this.chkUseGhostscript.Location = new System.Drawing.Point(11, 93);
+            this.chkUseGhostscript.Name = "chkUseGhostscript";
+            this.chkUseGhostscript.Size = new System.Drawing.Size(253, 17);
+            this.chkUseGhostscript.TabIndex = 2;
+            this.chkUseGhostscript.Text = "Use Ghostscript for PDF whole page conversion";
+            this.chkUseGhostscript.UseVisualStyleBackColor = true;
             // 
             // progressExtracting
             // 
@@ -246,7 +246,7 @@ namespace BelroVio
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.ProgressBar progressExtracting;
         private System.Windows.Forms.Button btnExtractImages;
-        private System.Windows.Forms.CheckBox chkUseGhostwin;
+        private System.Windows.Forms.CheckBox chkUseGhostscript;
         private System.Windows.Forms.CheckBox chkOpenFolderAfterConversion;
         private System.Windows.Forms.Button btnCloseApp;
         private System.Windows.Forms.LinkLabel lnkWebsite;

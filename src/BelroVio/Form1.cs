@@ -62,10 +62,10 @@ namespace BelroVio
                 Directory.CreateDirectory(DestinationFile);
             }
 
-            //use ghostwin or itextsharp - strip images from pdf
-            if (chkUseGhostwin.Checked)
+            //use ghostscript or itextsharp - strip images from pdf
+            if (chkUseGhostscript.Checked)
             {
-                ExtractUsingGW(SourceFile, DestinationFile);
+                ExtractUsingGhostscript(SourceFile, DestinationFile);
                 return;
             }
 
@@ -200,7 +200,7 @@ namespace BelroVio
 
 
 
-        public void ExtractUsingGW(string sourcePDF, string destFolder)
+        public void ExtractUsingGhostscript(string sourcePDF, string destFolder)
         {
             System.Diagnostics.Process p = new System.Diagnostics.Process();
             string txtOut = "";

@@ -178,7 +178,7 @@ namespace BelroVio.Tests
             string pdf = Path.Combine(dir, "in.pdf");
             byte[] page = Pdf.Ascii("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 100 100] >>");
             Pdf.Write(pdf, "<< /Type /Pages /Kids [3 0 R 4 0 R] /Count 2 >>", page, page);
-            Field<CheckBox>("chkUseGhostwin").Checked = true;
+            Field<CheckBox>("chkUseGhostscript").Checked = true;
 
             Extract(pdf, dir);
 
