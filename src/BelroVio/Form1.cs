@@ -36,11 +36,8 @@ namespace BelroVio
 
         private void btnExtractImages_Click(object sender, EventArgs e)
         {
-            string SourceFile = "";
-            string DestinationFile = "";
-
-            SourceFile = txtPDFSource.Text.Trim();
-            DestinationFile = txtDestinationFolder.Text.Trim();
+            string SourceFile = txtPDFSource.Text.Trim();
+            string DestinationFolder = txtDestinationFolder.Text.Trim();
 
             if (SourceFile == "")
             {
@@ -49,7 +46,7 @@ namespace BelroVio
                 return;
             }
 
-            if (DestinationFile == "")
+            if (DestinationFolder == "")
             {
                 MessageBox.Show("Please choose a destination folder to save extracted images to.");
                 folderBrowse_Click(this,null);
@@ -57,15 +54,15 @@ namespace BelroVio
             }
 
 
-            if (!Directory.Exists(DestinationFile))
+            if (!Directory.Exists(DestinationFolder))
             {
-                Directory.CreateDirectory(DestinationFile);
+                Directory.CreateDirectory(DestinationFolder);
             }
 
             //use ghostscript or itextsharp - strip images from pdf
             if (chkUseGhostscript.Checked)
             {
-                ExtractUsingGhostscript(SourceFile, DestinationFile);
+                ExtractUsingGhostscript(SourceFile, DestinationFolder);
                 return;
             }
 
@@ -117,7 +114,7 @@ namespace BelroVio
                                 MemoryStream ms = new MemoryStream(content);
                                 ms.Position = 0;
                                 System.Drawing.Image img = System.Drawing.Image.FromStream(ms);
-                                img.Save(Path.Combine(DestinationFile, n + ".jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                                img.Save(Path.Combine(DestinationFolder, n + ".jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
                                 break;
                             case "/JBIG2Decode":
                                 byte[] JB2Header = new byte[]{0x97, 0x4A, 0x42, 0x32, 0x0D, 0x0A, 0x1A, 0x0A, 0x03};
@@ -125,7 +122,7 @@ namespace BelroVio
                                 FileStream fs = null;
 
 
-                                fs = new FileStream(Path.Combine(DestinationFile, n + ".jb2"), FileMode.Create, FileAccess.ReadWrite);
+                                fs = new FileStream(Path.Combine(DestinationFolder, n + ".jb2"), FileMode.Create, FileAccess.ReadWrite);
                                 writer = new BinaryWriter(fs);
 
                                 writer.Write(JB2Header);
@@ -178,7 +175,7 @@ namespace BelroVio
                                 for (int row = 0; row < iHeight; row++)
                                     System.Runtime.InteropServices.Marshal.Copy(pixels, row * rowBytes, bmpData.Scan0 + row * bmpData.Stride, rowBytes);
                                 bmp.UnlockBits(bmpData);
-                                bmp.Save(Path.Combine(DestinationFile, n + "." + mFormat.ToString().ToLower()), GetImageEncoder(mFormat), null);
+                                bmp.Save(Path.Combine(DestinationFolder, n + "." + mFormat.ToString().ToLower()), GetImageEncoder(mFormat), null);
                                 break;
                         }
                         n++;
