@@ -100,19 +100,17 @@ namespace BelroVio
                         continue;
 
 
-                    PdfDictionary PdfObj = (PdfDictionary)pdfObject;
-                    string type = PdfObj.Get(PdfName.Filter)?.ToString();
-                    string width = PdfObj.Get(PdfName.Width)?.ToString();
-                    string height = PdfObj.Get(PdfName.Height)?.ToString();
-                    string bpc = PdfObj.Get(PdfName.Bitspercomponent)?.ToString();
-                    string colorspace = PdfObj.Get(PdfName.Colorspace)?.ToString();
+                    string type = stream.Get(PdfName.Filter)?.ToString();
+                    string width = stream.Get(PdfName.Width)?.ToString();
+                    string height = stream.Get(PdfName.Height)?.ToString();
+                    string bpc = stream.Get(PdfName.Bitspercomponent)?.ToString();
+                    string colorspace = stream.Get(PdfName.Colorspace)?.ToString();
                     try
                     {
                         switch (type)
                         {
                             case "/DCTDecode":
                                 MemoryStream ms = new MemoryStream(content);
-                                ms.Position = 0;
                                 System.Drawing.Image img = System.Drawing.Image.FromStream(ms);
                                 img.Save(Path.Combine(DestinationFolder, n + ".jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
                                 break;
